@@ -57,8 +57,7 @@ public class CamRotation : MonoBehaviour
         // loads.
         PlayerPrefs.SetInt("Carindex", currentIndex);
 
-        // nextPressed stays true once set, so after the first Next or Back this swap runs every
-        // frame.
+        // Shows the current car once after each Next or Back.
         if (nextPressed)
         {
             foreach (GameObject car in Cars)
@@ -67,6 +66,7 @@ public class CamRotation : MonoBehaviour
             }
 
             Cars[currentIndex].SetActive(true);
+            nextPressed = false;
         }
 
         // At most one of the blocks below matches for indexes 0 to 3; any other index leaves

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using DG.Tweening;
 using admob;
 using UnityEngine.Advertisements;
 
@@ -33,8 +32,6 @@ public class GameComplete : MonoBehaviour {
 		audiCom = false;
         PlayerCar = GameObject.FindGameObjectWithTag("Player");
         carr = PlayerCar.GetComponent<Animator>();
-		// Restores normal game speed in case the previous scene left time scaled or paused.
-		Time.timeScale = 1;
 		right = false;
 		once = true;
 		rightDirection.SetActive (true);

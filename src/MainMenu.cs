@@ -140,7 +140,7 @@ StartApp.StartAppWrapper.showSplash();
 	}
 	public void rateYes(){
 				Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.carparking");
-				PlayerPrefs.SetInt ("Plane4", 1);
+				PlayerPrefs.SetInt ("Car4", 1);
 				rateUsPanel.SetActive (false);
 		}
 	public void rateNo(){
