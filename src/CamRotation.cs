@@ -197,19 +197,13 @@ public class CamRotation : MonoBehaviour
         // Car4 is unlocked as soon as the store page is opened; no rating is checked.
         PlayerPrefs.SetInt("Car4",1);
 
-        ratePanel.SetActive(false);
-        foreach (GameObject car in Cars)
-        {
-            car.SetActive(false);
-        }
-
-        Cars[currentIndex].SetActive(true);
+        rateNo();
     }
 
     public void rateNo()
     {
         // Removes the three rate-panel ads by the names given in rateUs, then restores the top
-        // banner.
+        // banner; rateYes and closeRateUs close the panel through it.
         admob.Admob.Instance().removeNativeBanner("RateBanner1");
         admob.Admob.Instance().removeNativeBanner("RateBanner2");
         admob.Admob.Instance().removeNativeBanner("RateAd1");
@@ -251,13 +245,7 @@ public class CamRotation : MonoBehaviour
 
     public void closeRateUs()
     {
-        ratePanel.SetActive(false);
-        foreach (GameObject car in Cars)
-        {
-            car.SetActive(false);
-        }
-
-        Cars[currentIndex].SetActive(true);
+        rateNo();
     }
 
     public void backBtn()

@@ -22,7 +22,7 @@ public class CarMovement : MonoBehaviour {
 		
 		// Faces and moves the car toward the current waypoint at 5 units per second, independent
 		// of frame rate.
-		if (wayPoints [index] != null && move) {
+		if (index < wayPoints.Length && wayPoints [index] != null && move) {
 			car.transform.LookAt (wayPoints [index].transform);
 			car.transform.position = Vector3.MoveTowards (car.transform.position, wayPoints [index].transform.position, Time.deltaTime * 5f);
 		

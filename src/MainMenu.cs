@@ -141,7 +141,7 @@ StartApp.StartAppWrapper.showSplash();
 	public void rateYes(){
 				Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.carparking");
 				PlayerPrefs.SetInt ("Car4", 1);
-				rateUsPanel.SetActive (false);
+				rateNo ();
 		}
 	public void rateNo(){
 				rateUsPanel.SetActive (false);

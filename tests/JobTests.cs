@@ -88,14 +88,17 @@ public class JobTests : GameTest {
 
 	[Fact]
 	public void TheRatePanelHidesTheCarsAndRatingUnlocksCar4 () {
+		var banners = Admob.Instance ().Banners;
 		Do ("play", "Next", "rateUs", "frames 2");
 		Assert.True (Shown ("ratePanel") && !Shown ("Car2"));
 		Do ("closeRateUs");
 		Assert.True (Shown ("Car2") && !Shown ("ratePanel"));
+		Assert.True (banners.Contains ("CarAd1") && !banners.Contains ("RateBanner1") && !banners.Contains ("RateAd1"));
 		Do ("rateUs", "rateNo");
 		Assert.True (Shown ("Car2"));
 		Do ("rateUs", "rateYes");
 		Assert.True (Shown ("Car2"));
+		Assert.True (banners.Contains ("CarAd1") && !banners.Contains ("RateBanner2") && !banners.Contains ("RateAd1"));
 		Assert.Equal (1, Printed ("open: https://play.google.com/store/apps/details?id=com.example.parking.game"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("Car4"));
 	}
@@ -231,6 +234,10 @@ public class JobTests : GameTest {
 		Assert.Equal (0.7071f, car.rotation.y, 3);
 		Assert.Equal (0.7071f, car.rotation.w, 3);
 		Assert.True (Shown ("WayPoint1") && !Shown ("WayPoint2"));
+		CarMovement.index = 2;
+		Do ("frames 2");
+		Assert.Equal (0, CarMovement.index);
+		Assert.True (Shown ("WayPoint1"));
 	}
 
 	[Fact]
