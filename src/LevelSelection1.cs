@@ -24,7 +24,7 @@ public class LevelSelection1 : MonoBehaviour {
 	/// <summary>
 	/// Chosen level, kept from LoadLevels until the bar is full.
 	/// </summary>
-	int lvlName;
+	int chosenLevel;
 	void Start () {
 					adBool=true;
 		if (PlayerPrefs.GetInt ("unlocklevels1")==1) {
@@ -120,7 +120,7 @@ public class LevelSelection1 : MonoBehaviour {
 			
 						Admob.Instance ().removeNativeBanner ("loadingAd1");
 						Admob.Instance ().removeNativeBanner ("loadingAd2");
-			Load(lvlName);
+			Load(chosenLevel);
 		}
 	}
 	/// <summary>
@@ -160,7 +160,7 @@ public class LevelSelection1 : MonoBehaviour {
 					PlayerPrefs.SetInt ("1Level", 10);
 			}
 		// Only one interstitial can be loaded per scene start, so it is shown here once.
-		lvlName = lvl;
+		chosenLevel = lvl;
 		Admob.Instance ().removeNativeBanner ("NormalBanner1");
 		Admob.Instance ().removeNativeBanner ("NormalBanner2");
 				loading.SetActive (true);
@@ -176,7 +176,7 @@ Admob.Instance ().showNativeBannerRelative (new AdSize(320,250), AdPosition.TOP_
 	/// The argument is unused; the level was already saved in LoadLevels. Scene index 5 is the
 	/// normal-mode game scene.
 	/// </summary>
-	void Load(int abc){
+	void Load(int level){
 				PlayerPrefs.SetInt ("Mode", 1);
 			Application.LoadLevel (5);
 	

@@ -15,7 +15,7 @@ public class LevelSelection2 : MonoBehaviour {
 	public GameObject loading;
 	public bool adBool;
 	public GameObject unlockLevelsBtn;
-	int lvlName;
+	int chosenLevel;
 	void Start () {
 			// Clears the saved kids level on entry, so reaching the game without picking a level
 			// activates none.
@@ -108,7 +108,7 @@ public class LevelSelection2 : MonoBehaviour {
 			
 			Admob.Instance ().removeNativeBanner ("loadingAd1");
 			Admob.Instance ().removeNativeBanner ("loadingAd2");
-			Load(lvlName);
+			Load(chosenLevel);
 		}
 	}
 	/// <summary>
@@ -146,7 +146,7 @@ public class LevelSelection2 : MonoBehaviour {
 				if (lvl == 10) {
 						PlayerPrefs.SetInt ("2Level", 10);
 				}
-		lvlName = lvl;
+		chosenLevel = lvl;
 
 		Admob.Instance ().removeNativeBanner ("NormalBanner1");
 		Admob.Instance ().removeNativeBanner ("NormalBanner2");
@@ -165,7 +165,7 @@ public class LevelSelection2 : MonoBehaviour {
 	/// Sets "Mode" to 2 before loading so LevelManager and Paths pick kids-mode rules; scene index
 	/// 6 is the kids game scene.
 	/// </summary>
-	void Load(int abc){
+	void Load(int level){
 					PlayerPrefs.SetInt ("Mode", 2);
 		Application.LoadLevel (6);
 		
