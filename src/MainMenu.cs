@@ -18,7 +18,6 @@ public class MainMenu : MonoBehaviour {
 	void Start () {
 
 				Time.timeScale = 1;
-				Time.timeScale = 1;
 				// The button of the current state is hidden, so the shown button always switches
 				// to the other state.
 				if (PlayerPrefs.GetInt ("MusicOff") == 1) {
